@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ACT_CALIB_Z_MINUS : ACT_BUTTON {
+	
+	bool pressed = false;
+	
+	
+	public override void init(){
+	
+	}
+	
+	public override void onBegan(){
+		// One touch lowers calibrationZ by exactly 0.1; onEnded re-arms it.
+		if(!pressed){
+			pressed = true;
+			AirplaneControls.calibrationZ -= 0.1f;
+		}
+	}
+	
+	public override void onMoving(){
+	
+	}
+	
+	public override void onEnded(){
+		pressed = false;
+	}
+}
