@@ -5,6 +5,8 @@ internal class TapjoyPlaceholder
 	}
 }
 
+namespace ScreenPlacement {
+
 /// <summary>
 /// Nine anchors in a three by three grid, read row by row from the top.
 /// </summary>
@@ -19,4 +21,6 @@ public enum ScreenPosition
 	LowerLeft,
 	LowerMiddle,
 	LowerRight
+}
+
 }
