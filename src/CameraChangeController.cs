@@ -192,9 +192,10 @@ public class CameraChangeController : MonoBehaviour {
 				break;
 			
 			case 2:
-				// Relies on cockpit having been set by an earlier cockpit-view switch; until then
-				// it is null. This case is the only place where instruments and cockpit models are
-				// reset, so moving from the cockpit view to another view skips the reset.
+				// Instruments go back only if a cockpit view came before. This case is the only
+				// place where instruments and cockpit models are reset, so moving from the cockpit
+				// view to another view skips the reset.
+				if(cockpit != null)
 				foreach(Transform child in cockpit.transform) {
 					if(child.gameObject.activeSelf) {
 						CockpitInstrumentPosition cip = (CockpitInstrumentPosition)child.GetComponent("CockpitInstrumentPosition");

@@ -24,12 +24,12 @@ public class MissionTip : MonoBehaviour {
 		float width 			= height * Screen.width / Screen.height;
 		tipBar.transform.localScale 		= new Vector3(width,0.5F,1);
 		startPos				= new Vector3(width/2,text.transform.localPosition.y,text.transform.localPosition.z);
+		// showTip fills in the text and hideTip then hides it, so the first tip appears after
+		// secondsOff. The end point is measured once the text is in.
+		showTip();
 		// The end point lies past the left edge by the width of the text, so the text scrolls
 		// completely off screen.
 		endPos					= new Vector3(-width/2-getTextSize(),text.transform.localPosition.y,text.transform.localPosition.z);
-		// showTip fills in the text and hideTip then hides it, so the first tip appears after
-		// secondsOff. The end point was measured before the text was set.
-		showTip();
 		hideTip();
 	}
 	
