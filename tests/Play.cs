@@ -8,11 +8,11 @@ using Xunit;
 /// <summary>Starts the game from the start's own scenes and plays it as a player would.</summary>
 static class Play {
 
-	public static void Start(int plane = 0, int mission = 0, string level = "FlightSim") {
+	public static void Start(int plane = 0, int mission = 0, string level = "FlightSim", int frames = 10) {
 		ACT_Pause.isPaused = false;
 		AirplaneControls.calibrationX = AirplaneControls.calibrationY = AirplaneControls.calibrationZ = 0;
 		Scenes.Start(level, plane, mission);
-		Engine.Frames(10);
+		Engine.Frames(frames);
 	}
 
 	public static void Do(params string[] commands) {
@@ -25,14 +25,19 @@ static class Play {
 	public static MoveAirplane Plane { get { return Get<MoveAirplane>("Player"); } }
 	public static Transform Camera { get { return Find("Main Camera").transform; } }
 
-	/// <summary>Plays frames one at a time and tells which of the radio's sounds played on which frame.</summary>
-	public static List<string> Listen(int frames) {
+	/// <summary>Plays frames one at a time and tells which of the radio's calls played, on which frame and at what speed.</summary>
+	public static List<string> Listen(int frames, int[] at = null, float[] speeds = null) {
 		string[] names = { "ThisIsYourCaptain", "ClearToTakeOff", "PosTakeOff", "Cruze", "Landed" };
 		AudioSource[] sources = names.Select(n => Get<AudioSource>(n)).ToArray();
 		List<string> heard = new List<string>();
 		for(int f = 1; f <= frames; f++) {
 			Engine.Frames(1);
-			for(int i = 0; i < names.Length; i++) if(sources[i].isPlaying) heard.Add(names[i]);
+			for(int i = 0; i < names.Length; i++) {
+				if(!sources[i].isPlaying) continue;
+				if(at != null) at[heard.Count] = f;
+				if(speeds != null) speeds[heard.Count] = Plane.speed;
+				heard.Add(names[i]);
+			}
 		}
 		return heard;
 	}
