@@ -52,7 +52,6 @@ public class MISSION_MANAGER : MonoBehaviour {
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		player.transform.position = posicaoInicial;
 		player.transform.rotation = Quaternion.identity;
-		player.GetComponent<BasicPlane>().speed = INITIAL_SPEED;
 	}
 
 	void Start () {

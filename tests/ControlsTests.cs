@@ -25,6 +25,8 @@ public class ControlsTests {
 		Engine.Frames(1);
 		Assert.Equal(TGTouchManager.STATE_ENDED, TGTouchManager.state);
 		Assert.Equal(0.1f, AirplaneControls.calibrationX, 4);
+		Play.Do("tap CalibX");
+		Assert.Equal(0.2f, AirplaneControls.calibrationX, 4);
 
 		Input.mousePosition = new Vector3(640, 300, 0);
 		Input.mouseHeld = true;
@@ -82,7 +84,7 @@ public class ControlsTests {
 	[Fact]
 	public void TheGearTogglesOnlyInTheAirAndGearUpGivesTenPercentMoreThrust() {
 		Play.Start();
-		Play.Do("tap Gear", "tap Gear", "tap Gear");
+		Play.Do("tap Gear", "tap Gear");
 		Assert.False(ACT_GEAR.GEAR_UP);
 		Assert.NotNull(Play.Find("GearDown"));
 		Assert.Null(Play.Find("GearUp"));

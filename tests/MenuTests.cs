@@ -58,6 +58,7 @@ public class MenuTests {
 	[Fact]
 	public void TheAdsTestScreensButtonsShowAnInterstitialAndShowAndHideTheBanner() {
 		Play.Start(0, 0, "AdTest");
+		AdController.bannerShowing = false;
 		int shown = AdController.interstitialsShown;
 		Play.Do("click 130 670");
 		Assert.Equal(shown + 1, AdController.interstitialsShown);

@@ -19,7 +19,7 @@ public class RadioTests {
 		Assert.Equal(299, at[0]);
 		Assert.Equal(299 + 2499, at[1]);
 
-		Play.Start(0, 1);
+		Play.Start(0, 1, "FlightSim", 0);
 		Assert.Equal(new[] { "Cruze" }, Play.Listen(2600));
 	}
 
