@@ -24,17 +24,10 @@ public class AirplaneControls : MonoBehaviour {
 			player.setTorque(torque);
 			player.setPotencia(ACT_LEVER.throttle);
 		} else {
-			try{
-				player = (FlyScriptMouse)GameObject.FindGameObjectWithTag("Player").GetComponent("FlyScriptMouse");
-				
-				if(player == null){
-					player = (Airplane)GameObject.FindGameObjectWithTag("Player").GetComponent("Airplane");
-				}	
-				
-				if(player == null){
-					player = (MoveAirplane)GameObject.FindGameObjectWithTag("Player").GetComponent("MoveAirplane");
-				}				
-			} catch { }
+			GameObject airplane = GameObject.FindGameObjectWithTag("Player");
+			if(airplane != null) {
+				player = airplane.GetComponent<BasicPlane>();
+			}
 		}
 	}
 }
