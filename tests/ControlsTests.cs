@@ -3,10 +3,6 @@ using Xunit;
 
 public class ControlsTests {
 
-	static Vector3 OnScreen(string name) {
-		return Play.Get<Camera>("HUD Camera").WorldToScreenPoint(Play.Find(name).transform.position);
-	}
-
 	static void Touch(TouchPhase phase, Vector3 at) {
 		Input.touches = new[] { new Touch { phase = phase, position = at } };
 		Engine.Frames(1);
@@ -15,7 +11,7 @@ public class ControlsTests {
 	[Fact]
 	public void ATouchBelongsToTheButtonItBeganOnUntilItEnds() {
 		Play.Start();
-		Input.mousePosition = OnScreen("CalibX");
+		Input.mousePosition = Play.OnScreen("CalibX");
 		Input.mouseHeld = true;
 		Engine.Frames(1);
 		Assert.Equal(TGTouchManager.STATE_BEGAN, TGTouchManager.state);
@@ -31,16 +27,16 @@ public class ControlsTests {
 		Input.mousePosition = new Vector3(640, 300, 0);
 		Input.mouseHeld = true;
 		Engine.Frames(1);
-		Input.mousePosition = OnScreen("CalibY");
+		Input.mousePosition = Play.OnScreen("CalibY");
 		Engine.Frames(2);
 		Input.mouseHeld = false;
 		Engine.Frames(1);
 		Assert.Equal(0, AirplaneControls.calibrationY);
 
 		Application.platform = RuntimePlatform.Android;
-		Touch(TouchPhase.Began, OnScreen("CalibZ"));
+		Touch(TouchPhase.Began, Play.OnScreen("CalibZ"));
 		Assert.Equal(TGTouchManager.STATE_BEGAN, TGTouchManager.state);
-		Assert.Equal(OnScreen("CalibZ").x, TGTouchManager.pos.x);
+		Assert.Equal(Play.OnScreen("CalibZ").x, TGTouchManager.pos.x);
 		Touch(TouchPhase.Moved, new Vector3(10, 10, 0));
 		Assert.Equal(TGTouchManager.STATE_MOVING, TGTouchManager.state);
 		Touch(TouchPhase.Ended, new Vector3(10, 10, 0));

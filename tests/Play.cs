@@ -25,6 +25,11 @@ static class Play {
 	public static MoveAirplane Plane { get { return Get<MoveAirplane>("Player"); } }
 	public static Transform Camera { get { return Find("Main Camera").transform; } }
 
+	/// <summary>Where the HUD camera shows the object on the screen.</summary>
+	public static Vector3 OnScreen(string name) {
+		return Get<UnityEngine.Camera>("HUD Camera").WorldToScreenPoint(Find(name).transform.position);
+	}
+
 	/// <summary>Plays frames one at a time and tells which of the radio's calls played, on which frame and at what speed.</summary>
 	public static List<string> Listen(int frames, int[] at = null, float[] speeds = null) {
 		string[] names = { "ThisIsYourCaptain", "ClearToTakeOff", "PosTakeOff", "Cruze", "Landed" };

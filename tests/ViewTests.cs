@@ -3,10 +3,6 @@ using Xunit;
 
 public class ViewTests {
 
-	static Vector3 OnScreen(string name) {
-		return Play.Get<Camera>("HUD Camera").WorldToScreenPoint(Play.Find(name).transform.position);
-	}
-
 	[Fact]
 	public void NextCyclesChaseCockpitWingTowerAndNoPlaneViewsAndTheTowerAimsAtThePlane() {
 		Play.Start();
@@ -20,7 +16,7 @@ public class ViewTests {
 		Assert.Equal("SlotMinimap", Play.Find("Minimap").transform.parent.name);
 		Assert.Null(Play.Find("MinimapMask"));
 		Assert.Null(Play.Find("MissionTip"));
-		Assert.Equal(new Vector3(0, 720, 10), OnScreen("GearAndThrottle"));
+		Assert.Equal(new Vector3(0, 720, 10), Play.OnScreen("GearAndThrottle"));
 
 		Play.Do("tap NextCamera");
 		Assert.Equal("WingCamera", Play.Camera.parent.name);
@@ -28,7 +24,7 @@ public class ViewTests {
 		Assert.Null(Play.Find("CockpitCessna"));
 		Assert.Equal("LowerMiddle", Play.Find("Speedometer").transform.parent.name);
 		Assert.NotNull(Play.Find("MinimapMask"));
-		Assert.Equal(new Vector3(0, 0, 10), OnScreen("GearAndThrottle"));
+		Assert.Equal(new Vector3(0, 0, 10), Play.OnScreen("GearAndThrottle"));
 
 		Play.Do("tap NextCamera", "frames 10");
 		Assert.Equal("TowerCamera", Play.Camera.parent.name);
@@ -119,13 +115,13 @@ public class ViewTests {
 	[Fact]
 	public void TheScreenLayoutFitsTheCameraAndSwitchesHudItems() {
 		Play.Start();
-		Assert.Equal(new Vector3(1280, 720, 10), OnScreen("UpperRight"));
-		Assert.Equal(new Vector3(640, 0, 10), OnScreen("LowerMiddle"));
+		Assert.Equal(new Vector3(1280, 720, 10), Play.OnScreen("UpperRight"));
+		Assert.Equal(new Vector3(640, 0, 10), Play.OnScreen("LowerMiddle"));
 		Play.Do("tap NextCamera", "frames 2");
 		Transform panel = Play.Find("Panel").transform;
 		Assert.Equal(10 * 1280f / 720, panel.localScale.x, 3);
 		Assert.Equal(5 * (10 * 1280f / 720) / 16, panel.localScale.y, 3);
-		Assert.Equal(new Vector3(640, 0, 10), OnScreen("Panel"));
+		Assert.Equal(new Vector3(640, 0, 10), Play.OnScreen("Panel"));
 
 		Screen.width = 1024;
 		Screen.height = 768;
