@@ -92,7 +92,6 @@ public static class Scenes {
 		Camera sceneCamera = Add<Camera>(Obj("Scene Camera", mainCamera.gameObject));
 		Camera hudCamera = Add<Camera>(Obj("HUD Camera", null, 0, -5000, -10));
 		hudCamera.orthographic = true;
-		hudCamera.nearClipPlane = 0.3f;
 		CameraResize resize = Add<CameraResize>(hudCamera.gameObject);
 		resize.cam = hudCamera;
 
