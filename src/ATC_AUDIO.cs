@@ -108,6 +108,7 @@ public class ATC_AUDIO : MonoBehaviour {
 
 				ctdTakeOff = 0;
 				ctdCruze = 0;
+				ctdLanded = 0;
 			}
 		} else {
 			// Runs every frame until a player is found; errors while no "Player" exists are

@@ -117,9 +117,11 @@ public class CameraChangeController : MonoBehaviour {
 	/// <summary>
 	/// Field of view is reset to 60 on every switch, so the tower view's 15 is undone when the
 	/// camera leaves it. Each case reparents mainCamera to an anchor and zeroes its local pose, so
-	/// it follows the anchor exactly.
+	/// it follows the anchor exactly. The plane, tower and free views first take the wing view's
+	/// reset, so leaving the cockpit view for any of them undoes the cockpit layout.
 	/// </summary>
 	public void changeCamera(int indiceCamera) {
+		if(indiceCamera != CAMERA_COCKPIT && indiceCamera != CAMERA_WING) changeCamera(CAMERA_WING);
 		this.indiceCamera 				= indiceCamera;
 		mainCamera.fieldOfView			= 60F;
 		sceneCamera.fieldOfView			= 60F;
@@ -192,9 +194,8 @@ public class CameraChangeController : MonoBehaviour {
 				break;
 			
 			case 2:
-				// Instruments go back only if a cockpit view came before. This case is the only
-				// place where instruments and cockpit models are reset, so moving from the cockpit
-				// view to another view skips the reset.
+				// Instruments go back only if a cockpit view came before. The other views but the
+				// cockpit come through here too, so every way out of the cockpit view resets it.
 				if(cockpit != null)
 				foreach(Transform child in cockpit.transform) {
 					if(child.gameObject.activeSelf) {

@@ -284,7 +284,7 @@ public class MoveAirplane : BasicPlane {
 		// barely turns.
 		if(pouso) {
 
-			float velocidadeEquivalente = (speed < SPEED_TAKE_OFF*0.2f ? 0.1f : speed/100);
+			float velocidadeEquivalente = (speed < velocidadeDecolagem*0.2f ? 0.1f : speed/100);
 
 			transform.Rotate(0f, -zRotate * velocidadeEquivalente/10, 0f);
 		} else {
@@ -435,7 +435,7 @@ public class MoveAirplane : BasicPlane {
 				transform.position = new Vector3(transform.position.x,firstY,transform.position.z);	
 			}		
 
-			transform.rotation = new Quaternion(0,transform.rotation.y,transform.rotation.z,transform.rotation.w);			 
+			transform.rotation = Quaternion.Euler(0,transform.eulerAngles.y,transform.eulerAngles.z);			 
 		}
 	}	
 

@@ -17,10 +17,9 @@ public class ZoomButtons : ACT_BUTTON {
 	
 	public override void onBegan() {
 		// Zooming out stops once x scale plus increment would reach 1 or less. Zooming in stops
-		// once x scale minus increment reaches 6 or more, so x scale stays roughly between 1 and
-		// 6.
+		// once x scale plus increment would reach 6 or more, so x scale stays between 1 and 6.
 		if(terrain.transform.localScale.x+increment <= 1 && increment < 0) return;
-		if(terrain.transform.localScale.x-increment >= 6 && increment > 0) return;
+		if(terrain.transform.localScale.x+increment >= 6 && increment > 0) return;
 		
 		terrain.transform.localScale					= new Vector3(terrain.transform.localScale.x+increment,terrain.transform.localScale.y+increment/multiplier,terrain.transform.localScale.z);
 		

@@ -57,7 +57,7 @@ public class HudTests {
 		Assert.Equal(new Vector3(2.5f, 2.5f, 1), terrain.localScale);
 		Assert.Equal(1 / 2.5f / 10, waypoint.localScale.x, 4);
 		for(int i = 0; i < 12; i++) Play.Do("tap ZoomIn");
-		Assert.Equal(6.5f, terrain.localScale.x);
+		Assert.Equal(5.5f, terrain.localScale.x);
 		for(int i = 0; i < 14; i++) Play.Do("tap ZoomOut");
 		Assert.Equal(1.5f, terrain.localScale.x);
 		Assert.Equal(1 / 1.5f / 10, waypoint.localScale.y, 4);

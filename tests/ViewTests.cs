@@ -13,6 +13,7 @@ public class ViewTests {
 		Assert.Equal("CockpitCamera", Play.Camera.parent.name);
 		Assert.NotNull(Play.Find("CockpitCessna"));
 		Assert.Equal("SlotSpeedometer", Play.Find("Speedometer").transform.parent.name);
+		Vector3 inCockpit = Play.Find("Speedometer").transform.localScale;
 		Assert.Equal("SlotMinimap", Play.Find("Minimap").transform.parent.name);
 		Assert.Null(Play.Find("MinimapMask"));
 		Assert.Null(Play.Find("MissionTip"));
@@ -42,6 +43,14 @@ public class ViewTests {
 		Assert.Equal(60, main.fieldOfView);
 		Play.Do("tap NextCamera");
 		Assert.Equal("PlaneCamera", Play.Camera.parent.name);
+
+		Play.Do("tap NextCamera", "tap PreviowsCamera");
+		Assert.Null(Play.Find("CockpitCessna"));
+		Assert.NotNull(Play.Find("MissionTip"));
+		Assert.Equal("LowerMiddle", Play.Find("Speedometer").transform.parent.name);
+		Assert.Equal(new Vector3(0, 0, 10), Play.OnScreen("GearAndThrottle"));
+		Play.Do("tap NextCamera");
+		Assert.Equal(inCockpit, Play.Find("Speedometer").transform.localScale);
 	}
 
 	[Fact]
