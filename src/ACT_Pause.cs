@@ -6,7 +6,7 @@ public class ACT_Pause : ACT_BUTTON {
 	public static GameObject btnPause;
 	public static GameObject objFade;
 	
-	new public GameObject obj;
+	public GameObject obj;
 	public Camera cam;
 	public GameObject cameraBtn;
 	private static GameObject cameraBtnS;

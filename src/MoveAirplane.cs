@@ -229,9 +229,6 @@ public class MoveAirplane : BasicPlane {
 
 		float multFinal = plane == 0 ||  plane == 4 ? 2f : 4f;
 
-		hAxisRotZ = hAxisRotZ;
-		hAxisRotX = hAxisRotX;
-
 		
 		float limite = 1f;
 
