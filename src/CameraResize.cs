@@ -10,7 +10,7 @@ public class CameraResize : MonoBehaviour
 	{
 		// Scales the size relative to a 16:9 screen. For example, a 4:3 screen gives 5 × 1.778 /
 		// 1.333, which is about 6.67.
-		cameraSize *= (16.0F/9.0F) / ((float)Screen.width / (float)Screen.height);
+		cameraSize *= (16.0F/9.0F) / ((float)Screen.width / Screen.height);
 
 		cam.orthographicSize = cameraSize;
 	}

@@ -21,6 +21,6 @@ public class Profundor : MonoBehaviour {
 		
 		// Force along local up grows with torqueX and plane speed; torqueX 1 at speed 10 gives
 		// 500.
-		rigidbody.AddForceAtPosition (aiveron, new Vector3(transform.position.x,transform.position.y,transform.position.z));	
+		rigidbody.AddForceAtPosition (aiveron, transform.position);	
 	}
 }

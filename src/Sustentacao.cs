@@ -7,7 +7,7 @@ public class Sustentacao : MonoBehaviour {
 	/// </summary>
 	void FixedUpdate (){
 		//metodo pra aviao sobe e cair;		
-		rigidbody.AddForceAtPosition (transform.up*Airplane.L, new Vector3(transform.position.x,transform.position.y,transform.position.z));	
+		rigidbody.AddForceAtPosition (transform.up*Airplane.L, transform.position);	
 	}
 	
 }

@@ -32,7 +32,7 @@ public class TesteForca : MonoBehaviour {
 		Vector3 aiveron = transform.up * 1;
 	
 		// Pushes with a constant unit force along local up every physics step.
-		rigidbody.AddForceAtPosition (aiveron, new Vector3(transform.position.x,transform.position.y,transform.position.z));	
+		rigidbody.AddForceAtPosition (aiveron, transform.position);	
 
 	}
 }
