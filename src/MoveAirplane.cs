@@ -264,7 +264,7 @@ public class MoveAirplane : BasicPlane {
 		float rotacaoDeArfagem = 0;
 
 		if( speed > velocidadeDecolagem || !pouso){
-			rotacaoDeArfagem = horizontal > velocidadeDecolagem ?  y * Time.deltaTime * x :  y * Time.deltaTime * x;		
+			rotacaoDeArfagem = y * Time.deltaTime * x;		
 		}
 	
 		float z = comandos.z;
@@ -342,10 +342,8 @@ public class MoveAirplane : BasicPlane {
 			speed+= rotationx<60? rotationx/100 : 0;
 		}
 		
-		float z2 = speed;
-
 		if(pouso){
-			transform.Translate(0, 0f,z2/20 * Time.deltaTime);
+			transform.Translate(0, 0f,speed/20 * Time.deltaTime);
 		} else if(speed < velocidadeDecolagem){
 
 			float pitchQuedaSpeed = 0f;	
@@ -359,10 +357,10 @@ public class MoveAirplane : BasicPlane {
 
 			pitchQuedaSpeed = Mathf.Abs(Physics.gravity.y) * pitchQuedaSpeed;
 
-			transform.Translate(0f, pitchQuedaSpeed * Time.deltaTime, z2/20 * Time.deltaTime);
+			transform.Translate(0f, pitchQuedaSpeed * Time.deltaTime, speed/20 * Time.deltaTime);
 
 		} else {
-			transform.Translate(0, 0f,z2/20 * Time.deltaTime);
+			transform.Translate(0, 0f,speed/20 * Time.deltaTime);
 		}
 
 		// Gear up adds 10% thrust.
@@ -378,15 +376,13 @@ public class MoveAirplane : BasicPlane {
 
 		float deltaVel = (velocidadeFimSubida - velocidadeInicialSubida) * 800f/SPEED_MAX;
 
-		float velocidadeProjetada = SPEED_TAKE_OFF*800f/SPEED_MAX;
-
 		//Desconta Trust
 		float descontaTrust = 0;
 
 		// Above take-off speed thrust fades linearly toward SPEED_MAX; the 1.3 factor cancels it
 		// fully at about 77% of that range, capped at trustMax.
 		if(speed > velocidadeDecolagem){
-			descontaTrust = speed - velocidadeProjetada;
+			descontaTrust = speed - velocidadeDecolagem;
 
 			descontaTrust = trustMax * (descontaTrust/deltaVel) * 1.3f;
 			
