@@ -99,21 +99,19 @@ namespace UnityEngine {
 		public void InvokeRepeating(string methodName, float time, float repeatRate) {
 			Engine.timers.Add(new Engine.Timer(this, methodName, time, repeatRate));
 		}
-		public void CancelInvoke() { CancelInvoke(null); }
 		public void CancelInvoke(string methodName) {
 			foreach(Engine.Timer t in Engine.timers)
-				if(t.behaviour == this && (methodName == null || t.method == methodName)) t.cancelled = true;
+				if(t.behaviour == this && t.method == methodName) t.cancelled = true;
 		}
 	}
 
 	public class Transform : Component, IEnumerable {
 		Transform parentTransform;
 		readonly List<Transform> children = new List<Transform>();
-		Vector3 localPositionValue;
 		Quaternion localRotationValue = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
+		public Vector3 localPosition { get; set; }
 		public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value.normalized; } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
